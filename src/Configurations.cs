@@ -699,7 +699,7 @@ namespace C17MultiProgrammer
 			   }
 			   else 
 			   {
-			       securityPassword = CommonLibrary.PasswordDecrypt(data, "");
+			       securityPassword = CommonLibrary.PasswordDecrypt(data, "PASSWORD_ENCRYPTION_KEY");
 			   }
 			   key = "VERIFY";
 			   GetPrivateProfileString(section, key, "", buf, 1024, FileName);
@@ -786,7 +786,7 @@ namespace C17MultiProgrammer
 				       detectInfo[i].serialNumber = sData[6];
 				       if (sData[6].Length > 0) 
 				       {
-					   byte[] array = CommonLibrary.ConvertTargetSerialNumberToByte(sData[6], Program.config.serialStringLength, Program.config.startNumberLength);
+					   byte[] array = CommonLibrary.ConvertTargetSerialNumberToByte(sData[6], serialStringLength, startNumberLength);
 					   if (array != null) 
 					   {
 					       for (int j = 0; j < array.Length; j++) 
