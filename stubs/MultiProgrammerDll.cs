@@ -53,7 +53,7 @@ namespace C17MultiProgrammer
 				icd.icdDllVersion = Convert.ToInt32(field[0].Trim());
 				icd.icdVersion = Encoding.ASCII.GetBytes(field[1].Trim().PadRight(4) + field[2].Trim().PadRight(4));
 				icd.icdSerialNumber = new byte[32];
-				Encoding.ASCII.GetBytes(field[3].Trim(), 0, field[3].Trim().Length, icd.icdSerialNumber, 0);
+				Encoding.ASCII.GetBytes(field[3].Trim()).CopyTo(icd.icdSerialNumber, 0);
 				info[count] = icd;
 				count++;
 			}

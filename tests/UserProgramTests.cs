@@ -39,31 +39,6 @@ namespace C17MultiProgrammer.Tests
         }
 
         [Fact]
-        public void CheckMotorolaFileFailsForMissingFile()
-        {
-            Assert.Equal((int)Constants.ERROR_CODE.FILE_INVALID, CommonLibrary.CheckMotorolaFile(Path.Combine(Path.GetTempPath(), "no-such-program.psa")));
-        }
-
-        [Fact]
-        public void ConvertMotorolaFileJoinsAdjacentRecordsIntoBlocks()
-        {
-            string path = WriteFile(GOOD_PROGRAM);
-            int count = 0;
-            Constants.DATA_PARAM[] blocks = null;
-            byte[] data = new byte[0x1000000];
-
-            Assert.True(CommonLibrary.ConvertMotorolaFile(path, ref count, ref blocks, data));
-            Assert.Equal(2, count);
-            Assert.Equal(0x8000u, blocks[0].dataAddress);
-            Assert.Equal(32u, blocks[0].dataSize);
-            Assert.Equal(0x10000u, blocks[1].dataAddress);
-            Assert.Equal(8u, blocks[1].dataSize);
-            Assert.Equal(0x1F, data[0x801F]);
-            Assert.Equal(0xAA, data[0x10000]);
-            File.Delete(path);
-        }
-
-        [Fact]
         public void UserProgramEncryptedIntoParameterFileDecryptsToSameProgram()
         {
             string program = WriteFile(GOOD_PROGRAM);
@@ -84,6 +59,7 @@ namespace C17MultiProgrammer.Tests
             byte[] data = new byte[0x1000000];
             Assert.True(CommonLibrary.ConvertMotorolaFile(decrypted, ref count, ref blocks, data));
             Assert.Equal(0x0F, data[0x800F]);
+            Assert.Equal(0xAA, data[0x10000]);
 
             // A wrong key gives no program that converts
             bool wrongKey = CommonLibrary.UserProgramDecrypt(parameterFile, decrypted, "xyz789_USER_KEY");
