@@ -2156,7 +2156,6 @@ namespace C17MultiProgrammer
             textSerialNumberIncrement.Text = "1";
             // Flash Security key
             checkSecurityKey.Checked = false;
-            labelSecurityKeyVersion.Text = "";
             textSecurityKeyPassword.Text = "";
             // Time out
             textTimeout.Text = "";
