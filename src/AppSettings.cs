@@ -24,7 +24,7 @@ namespace C17MultiProgrammer
 			try
 			{
 				DataClear();
-				parameterFile = (string)Registry.GetValue(registryName, "Parameter file path", "");
+				parameterFile = (string)Registry.GetValue(registryName, "Parameter file path", "") ?? "";
 			}
 			catch (System.Exception)
 			{

@@ -62,6 +62,8 @@ namespace C17MultiProgrammer
 					while (reader.Peek() >= 0)
 					{
 						string textLine = reader.ReadLine();
+						// A line too short for the switch below is no data record
+						addressLength = 0;
 
 						if (textLine.Length > maxLineLength)
 						{
@@ -151,7 +153,7 @@ namespace C17MultiProgrammer
 				if (retVal == (int)Constants.ERROR_CODE.SUCCESS)
 				{
 					// Arrangement of the structures from narrow address to wide address
-					param1.Sort((a, b) => (int)(a.dataAddress - b.dataAddress));
+					param1.Sort((a, b) => a.dataAddress.CompareTo(b.dataAddress));
 
 					// Check the address area
 					// Structures and addresses are arranged in order from the narrow address to the wide address.
@@ -254,6 +256,8 @@ namespace C17MultiProgrammer
 					while (reader.Peek() >= 0)
 					{
 						string textLine = reader.ReadLine();
+						// A line too short for the switch below is no data record
+						addressLength = 0;
 
 						if (textLine.Length > maxLineLength)
 						{
@@ -344,7 +348,7 @@ namespace C17MultiProgrammer
 				if (retOk == true)
 				{
 					// Arrangement of the structures from narrow address to wide address
-					param1.Sort((a, b) => (int)(a.dataAddress - b.dataAddress));
+					param1.Sort((a, b) => a.dataAddress.CompareTo(b.dataAddress));
 
 					// Check the address area
 					// Structures and addresses are arranged in order from the narrow address to the wide address.
@@ -967,7 +971,7 @@ namespace C17MultiProgrammer
 		}
 
 		// Encryption of user area and conversion to string
-		public static void UserProgramEncrypt(string source, string destination, string key)
+		public static bool UserProgramEncrypt(string source, string destination, string key)
 		{
 			bool	userArea	= false;
 			int	indexLine;
@@ -1061,10 +1065,19 @@ namespace C17MultiProgrammer
 			}
 
 			outFileData.Close();
-			System.IO.File.Delete(destination);
-			File.Move(outFile, destination);
+			// A failed encryption leaves the parameter file and its user program as they were
+			if (data)
+			{
+				System.IO.File.Delete(destination);
+				File.Move(outFile, destination);
+			}
+			else
+			{
+				System.IO.File.Delete(outFile);
+			}
 			//Delete temporary file
 			System.IO.File.Delete(path);
+			return data;
 		}
 	}
 }

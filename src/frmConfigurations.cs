@@ -763,13 +763,15 @@ namespace C17MultiProgrammer
             // RedBrush paint
             Color bkcr = Color.Red;
             Brush fcb = new SolidBrush(e.ForeColor);
-            e.Graphics.FillRectangle(new SolidBrush(bkcr), bound);
+            Brush bkb = new SolidBrush(bkcr);
+            e.Graphics.FillRectangle(bkb, bound);
             e.DrawBackground();
             // Text paint
             e.Graphics.DrawString(text, e.Font, fcb, e.Bounds.X, e.Bounds.Y);
 
-            // Ends the use of the Brush, releasing resources
+            // Ends the use of the Brushes, releasing resources
             fcb.Dispose();
+            bkb.Dispose();
 
             e.DrawFocusRectangle();
         }
@@ -2307,17 +2309,23 @@ namespace C17MultiProgrammer
             }
 
             // Translated files to user programs
+            bool encrypted = true;
             if (userFileChange)
             {
                 // A newly chosen file is encrypted into the parameter file. A program read from a
                 // parameter file is re-encrypted from the temp copy, which picks up a changed key
                 // or a new target path. When neither flag is set, no program is written.
-                CommonLibrary.UserProgramEncrypt(Program.config.userProgramFile, Program.iniFile, wkKey);
+                encrypted = CommonLibrary.UserProgramEncrypt(Program.config.userProgramFile, Program.iniFile, wkKey);
             }
             // Encrypt loaded user programs
             else if (loadFile)
             {
-                CommonLibrary.UserProgramEncrypt(tempFile, Program.iniFile, wkKey);
+                encrypted = CommonLibrary.UserProgramEncrypt(tempFile, Program.iniFile, wkKey);
+            }
+            // The parameter file keeps its previous user program
+            if (!encrypted)
+            {
+                MessageBox.Show("The user program could not be saved to the parameter file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -3048,7 +3056,11 @@ namespace C17MultiProgrammer
             if (dataDetect && dataParameter && dataLog)
             {
                 workConfig.dataEnable = true;
-                Program.config.dataEnable = true;
+                // Without a save, OK copies workConfig into Program.config
+                if (save)
+                {
+                    Program.config.dataEnable = true;
+                }
             }
 
             if (addFlag)

@@ -46,6 +46,11 @@ namespace C17MultiProgrammer
             {
                 components.Dispose();
             }
+            // The help image holds its file open until it is disposed
+            if (disposing && this.BackgroundImage != null)
+            {
+                this.BackgroundImage.Dispose();
+            }
             base.Dispose(disposing);
         }
 

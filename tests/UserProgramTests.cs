@@ -13,6 +13,9 @@ namespace C17MultiProgrammer.Tests
             "S20C010000AA55010203040506DE\n" +
             "S8040080007B\n";
 
+        // S1 records (16-bit addresses) ending with a ten-character S9 record
+        const string S1_PROGRAM = "S1138000000102030405060708090A0B0C0D0E0FF4\nS90380007C\n";
+
         static string WriteFile(string text)
         {
             string path = Path.GetTempFileName();
@@ -30,6 +33,8 @@ namespace C17MultiProgrammer.Tests
         [InlineData("S00600004844521B\nS8040080007B\n", Constants.ERROR_CODE.FILE_INVALID)]
         // 0x8008 lies inside the block 0x8000-0x800F
         [InlineData("S214008000000102030405060708090A0B0C0D0E0FF3\nS20C008008AA5501020304050657\nS8040080007B\n", Constants.ERROR_CODE.ADDRESS_OVERLAP)]
+        // The S9 record is no data record
+        [InlineData(S1_PROGRAM, Constants.ERROR_CODE.SUCCESS)]
         public void CheckMotorolaFileTellsGoodBrokenAndOverlappingPrograms(string program, Constants.ERROR_CODE expected)
         {
             string path = WriteFile(program);
@@ -64,6 +69,17 @@ namespace C17MultiProgrammer.Tests
             // A wrong key gives no program that converts
             bool wrongKey = CommonLibrary.UserProgramDecrypt(parameterFile, decrypted, "xyz789_USER_KEY");
             Assert.False(wrongKey && CommonLibrary.ConvertMotorolaFile(decrypted, ref count, ref blocks, data));
+
+            // A program that can't be read is reported and leaves the stored one in place
+            Assert.False(CommonLibrary.UserProgramEncrypt(program + ".missing", parameterFile, key));
+            Assert.True(CommonLibrary.UserProgramDecrypt(parameterFile, decrypted, key));
+            Assert.Equal(GOOD_PROGRAM, File.ReadAllText(decrypted));
+
+            // The S9 record of an S1 program adds no block
+            File.WriteAllText(program, S1_PROGRAM);
+            Assert.True(CommonLibrary.ConvertMotorolaFile(program, ref count, ref blocks, data));
+            Assert.Equal(1, count);
+            Assert.Equal(16u, blocks[0].dataSize);
 
             File.Delete(program);
             File.Delete(parameterFile);
