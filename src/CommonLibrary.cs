@@ -49,8 +49,8 @@ namespace C17MultiProgrammer
 
 			StreamReader reader = null;
 
-			List<Constants.DATA_PARAM> param1 = new List<Constants.DATA_PARAM>();
-			List<Constants.DATA_PARAM> param2 = new List<Constants.DATA_PARAM>();
+			List<Constants.DATA_PARAM> recordList = new List<Constants.DATA_PARAM>();
+			List<Constants.DATA_PARAM> blockList = new List<Constants.DATA_PARAM>();
 
 			try
 			{
@@ -145,7 +145,7 @@ namespace C17MultiProgrammer
 							param.dataAddress = baseAddr;
 							param.dataSize = dataCount;
 
-							param1.Add(param);
+							recordList.Add(param);
 						}
 					}
 				}
@@ -153,32 +153,32 @@ namespace C17MultiProgrammer
 				if (retVal == (int)Constants.ERROR_CODE.SUCCESS)
 				{
 					// Arrangement of the structures from narrow address to wide address
-					param1.Sort((a, b) => a.dataAddress.CompareTo(b.dataAddress));
+					recordList.Sort((a, b) => a.dataAddress.CompareTo(b.dataAddress));
 
 					// Check the address area
 					// Structures and addresses are arranged in order from the narrow address to the wide address.
-					for (int i = 0; i < param1.Count; i++)
+					for (int i = 0; i < recordList.Count; i++)
 					{
 						bool flagAdd = true;
 
-						for (int j = 0; j < param2.Count; j++)
+						for (int j = 0; j < blockList.Count; j++)
 						{
-							uint endAddr = param2[j].dataAddress + param2[j].dataSize;	// end address
+							uint endAddr = blockList[j].dataAddress + blockList[j].dataSize;	// end address
 
-							if (param1[i].dataAddress < endAddr)
+							if (recordList[i].dataAddress < endAddr)
 							{
 								// Overlapping address area
 								retVal = (int)Constants.ERROR_CODE.ADDRESS_OVERLAP;
 								break;
 							}
 
-							if (param1[i].dataAddress == endAddr)
+							if (recordList[i].dataAddress == endAddr)
 							{
-								uint lenAdd = param1[i].dataSize - (endAddr - param1[i].dataAddress);
+								uint lenAdd = recordList[i].dataSize - (endAddr - recordList[i].dataAddress);
 
-								Constants.DATA_PARAM paramUnion = param2[j];
+								Constants.DATA_PARAM paramUnion = blockList[j];
 								paramUnion.dataSize += lenAdd;
-								param2[j] = paramUnion;
+								blockList[j] = paramUnion;
 
 								flagAdd = false;
 								break;
@@ -192,11 +192,11 @@ namespace C17MultiProgrammer
 
 						if (flagAdd  == true)
 						{
-							param2.Add(param1[i]);
+							blockList.Add(recordList[i]);
 						}
 					}
 
-					if (retVal == (int)Constants.ERROR_CODE.SUCCESS && param2.Count == 0)
+					if (retVal == (int)Constants.ERROR_CODE.SUCCESS && blockList.Count == 0)
 					{
 						retVal = (int)Constants.ERROR_CODE.FILE_INVALID;
 					}
@@ -214,8 +214,8 @@ namespace C17MultiProgrammer
 				}
 			}
 
-			param1.Clear();
-			param2.Clear();
+			recordList.Clear();
+			blockList.Clear();
 
 			return retVal;
 		}
@@ -243,8 +243,8 @@ namespace C17MultiProgrammer
 
 			StreamReader reader = null;
 
-			List<Constants.DATA_PARAM> param1 = new List<Constants.DATA_PARAM>();
-			List<Constants.DATA_PARAM> param2 = new List<Constants.DATA_PARAM>();
+			List<Constants.DATA_PARAM> recordList = new List<Constants.DATA_PARAM>();
+			List<Constants.DATA_PARAM> blockList = new List<Constants.DATA_PARAM>();
 
 			try
 			{
@@ -333,14 +333,14 @@ namespace C17MultiProgrammer
 								break;
 							}
 
-							Constants.DATA_PARAM param1Temp;
+							Constants.DATA_PARAM record;
 
-							param1Temp = new Constants.DATA_PARAM();
+							record = new Constants.DATA_PARAM();
 
-							param1Temp.dataAddress = baseAddr;
-							param1Temp.dataSize = dataCount;
+							record.dataAddress = baseAddr;
+							record.dataSize = dataCount;
 
-							param1.Add(param1Temp);
+							recordList.Add(record);
 						}
 					}
 				}
@@ -348,25 +348,25 @@ namespace C17MultiProgrammer
 				if (retOk == true)
 				{
 					// Arrangement of the structures from narrow address to wide address
-					param1.Sort((a, b) => a.dataAddress.CompareTo(b.dataAddress));
+					recordList.Sort((a, b) => a.dataAddress.CompareTo(b.dataAddress));
 
 					// Check the address area
 					// Structures and addresses are arranged in order from the narrow address to the wide address.
-					for (int i = 0; i < param1.Count; i++)
+					for (int i = 0; i < recordList.Count; i++)
 					{
 						bool flagAdd = true;
 
-						for (int j = 0; j < param2.Count; j++)
+						for (int j = 0; j < blockList.Count; j++)
 						{
-							uint endAddr = param2[j].dataAddress + param2[j].dataSize;	// end address
+							uint endAddr = blockList[j].dataAddress + blockList[j].dataSize;	// end address
 
-							if (param1[i].dataAddress <= endAddr)
+							if (recordList[i].dataAddress <= endAddr)
 							{
-								uint lenAdd			= param1[i].dataSize - (endAddr - param1[i].dataAddress);
+								uint lenAdd			= recordList[i].dataSize - (endAddr - recordList[i].dataAddress);
 
-								Constants.DATA_PARAM paramUnion	= param2[j];
+								Constants.DATA_PARAM paramUnion	= blockList[j];
 								paramUnion.dataSize	+= lenAdd;
-								param2[j]			= paramUnion;
+								blockList[j]			= paramUnion;
 
 								flagAdd				= false;
 								break;
@@ -375,20 +375,20 @@ namespace C17MultiProgrammer
 
 						if (flagAdd  == true)
 						{
-							param2.Add(param1[i]);
+							blockList.Add(recordList[i]);
 						}
 					}
 
-					if (param2.Count > 0)
+					if (blockList.Count > 0)
 					{
-						paramCount = param2.Count;
+						paramCount = blockList.Count;
 
 						param = new Constants.DATA_PARAM[paramCount];
 
-						for (int i = 0; i < param2.Count; i++)
+						for (int i = 0; i < blockList.Count; i++)
 						{
-							param[i].dataAddress	= param2[i].dataAddress;
-							param[i].dataSize		= param2[i].dataSize;
+							param[i].dataAddress	= blockList[i].dataAddress;
+							param[i].dataSize		= blockList[i].dataSize;
 						}
 					}
 					else
@@ -409,8 +409,8 @@ namespace C17MultiProgrammer
 				}
 			}
 
-			param1.Clear();
-			param2.Clear();
+			recordList.Clear();
+			blockList.Clear();
 
 			return retOk;
 		}
@@ -580,7 +580,7 @@ namespace C17MultiProgrammer
 			FileStream fsOutput		= null;
 			// Cryptographic service provider
 			AesCryptoServiceProvider aes = null;
-			ICryptoTransform	iforo	= null;
+			ICryptoTransform	transform	= null;
 
 			try
 			{
@@ -612,11 +612,11 @@ namespace C17MultiProgrammer
 				fsInput = new FileStream(filepath, FileMode.Open, FileAccess.Read);
 				fsInput.Read(iv, 0, 16);
 				aes.IV = iv;
-				iforo = aes.CreateDecryptor();
+				transform = aes.CreateDecryptor();
 
 				fsOutput = new FileStream(outfilepath, FileMode.Create, FileAccess.Write);
 				byte[] buffer = new byte[1024];
-				using (CryptoStream cs = new CryptoStream(fsOutput, iforo, CryptoStreamMode.Write))
+				using (CryptoStream cs = new CryptoStream(fsOutput, transform, CryptoStreamMode.Write))
 				{
 					while ((read = fsInput.Read(buffer, 0, buffer.Length)) > 0)
 					{
@@ -642,9 +642,9 @@ namespace C17MultiProgrammer
 					fsInput.Close();
 				}
 
-				if (iforo != null)
+				if (transform != null)
 				{
-					iforo.Dispose();
+					transform.Dispose();
 				}
 
 				if (aes != null)
@@ -671,7 +671,7 @@ namespace C17MultiProgrammer
 			FileStream fsOutput		= null;
 			// Cryptographic service provider
 			AesCryptoServiceProvider aes = null;
-			ICryptoTransform iforo	= null;
+			ICryptoTransform transform	= null;
 
 			try
 			{
@@ -702,13 +702,13 @@ namespace C17MultiProgrammer
 					}
 				}
 				aes.Key = keyBytes;
-				iforo = aes.CreateEncryptor();
+				transform = aes.CreateEncryptor();
 
 				fsOutput = new FileStream(outfilepath, FileMode.Create, FileAccess.Write);
 				fsOutput.Write(iv, 0, 16);
 				fsInput = new FileStream(filepath, FileMode.Open, FileAccess.Read);
 				byte[] buffer = new byte[1024];
-				using (CryptoStream cs = new CryptoStream(fsOutput, iforo, CryptoStreamMode.Write))
+				using (CryptoStream cs = new CryptoStream(fsOutput, transform, CryptoStreamMode.Write))
 				{
 					int counter = 0;
 
@@ -742,9 +742,9 @@ namespace C17MultiProgrammer
 					fsInput.Close();
 				}
 
-				if (iforo != null)
+				if (transform != null)
 				{
-					iforo.Dispose();
+					transform.Dispose();
 				}
 
 				if (aes != null)
