@@ -755,7 +755,7 @@ namespace C17MultiProgrammer
 			       {
 				   detectInfo[i].serialNumberByte[j] = 0;
 			       }
-			       key = string.Format(("CONNECT{0}"), i);
+			       key = string.Format("CONNECT{0}", i);
 			       GetPrivateProfileString(section, key, "", buf, 1024, FileName);
 			       data = buf.ToString().Trim();
 			       if (data.Length == 0) 

@@ -288,8 +288,8 @@ namespace C17MultiProgrammer
                 bool complete = false;
                 // LoadFile result codes: 0 means read, -1 means not found (offer to create a new
                 // file), and any other value means a format error.
-                int ret0 = iniData.LoadFile(inipath);
-                switch (ret0)
+                int loadResult = iniData.LoadFile(inipath);
+                switch (loadResult)
                 {
                     // Parameter file exists
                     case 0:
@@ -311,14 +311,14 @@ namespace C17MultiProgrammer
                             // Check the Motorola S1 format, code consistency
                             if (complete)
                             {
-                                int securityAddr = 0;
+                                int blockCount = 0;
                                 Constants.DATA_PARAM[] blockData = null;
                                 // 16777216 bytes is 0x1000000, one byte per address in a 24-bit
                                 // space. The conversion here only proves the decrypted program is
                                 // consistent; its outputs are dropped at once.
                                 byte[] binData = new byte[16777216];
                                 Array.Clear(binData, 0, binData.Length);
-                                complete = CommonLibrary.ConvertMotorolaFile(tempFile, ref securityAddr, ref blockData, binData);
+                                complete = CommonLibrary.ConvertMotorolaFile(tempFile, ref blockCount, ref blockData, binData);
                                 if (complete)
                                 {
                                     config.DataCopy(iniData);
@@ -731,9 +731,6 @@ namespace C17MultiProgrammer
 
             // Get combobox control
             ComboBox cmb = (ComboBox)sender;
-#pragma warning disable
-            int comboIndex = (int)cmb.Tag;
-#pragma warning restore
             object item = cmb.Items[e.Index];
 
             // Get ICD Number
@@ -761,9 +758,8 @@ namespace C17MultiProgrammer
                 e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
 
             // RedBrush paint
-            Color bkcr = Color.Red;
             Brush fcb = new SolidBrush(e.ForeColor);
-            Brush bkb = new SolidBrush(bkcr);
+            Brush bkb = new SolidBrush(Color.Red);
             e.Graphics.FillRectangle(bkb, bound);
             e.DrawBackground();
             // Text paint
@@ -1415,17 +1411,17 @@ namespace C17MultiProgrammer
                         {
                             // Check the Motorola S1 format
                             int errorCode = CommonLibrary.CheckMotorolaFile(wkFile);
-                            // 1 is a format error and 2 is an overlapping address range. Any other
-                            // code is accepted.
+                            // A format error or an overlapping address range is refused. Any
+                            // other code is accepted.
                             switch (errorCode)
                             {
-                                case 1:
+                                case (int)Constants.ERROR_CODE.FILE_INVALID:
                                     msg0 = "User program file is format error.";
                                     ret = false;
                                     tabConfigrations.SelectedIndex = 1;
                                     textUserFile.Focus();
                                     break;
-                                case 2:
+                                case (int)Constants.ERROR_CODE.ADDRESS_OVERLAP:
                                     msg0 = "There is a part overlapped with the address in the user program file.";
                                     ret = false;
                                     tabConfigrations.SelectedIndex = 1;
@@ -1543,8 +1539,8 @@ namespace C17MultiProgrammer
                 // Increment
                 if (ret)
                 {
-                    string startNumber = textSerialNumberIncrement.Text;
-                    if (startNumber.Trim() == "")
+                    string increment = textSerialNumberIncrement.Text;
+                    if (increment.Trim() == "")
                     {
                         msg0 = "Please input all \"Serial Number Writing\" items.";
                         ret = false;
@@ -1554,7 +1550,7 @@ namespace C17MultiProgrammer
                     else
                     {
                         // Numeric check
-                        if (!Regex.Match(startNumber, @"^[0-9]+$").Success)
+                        if (!Regex.Match(increment, @"^[0-9]+$").Success)
                         {
                             msg0 = "Increment includes invalid character.";
                             ret = false;
@@ -1567,7 +1563,7 @@ namespace C17MultiProgrammer
                             int wkLength = Convert.ToInt32(comboSerialNumberLength.SelectedValue);
                             string maxString = new string('F', wkLength * 2);
                             decimal maxNumber = Convert.ToUInt64(maxString, 16);
-                            decimal wkNumber = Convert.ToDecimal(startNumber);
+                            decimal wkNumber = Convert.ToDecimal(increment);
 
                             if (wkNumber > maxNumber)
                             {
@@ -2340,25 +2336,25 @@ namespace C17MultiProgrammer
             string wkIcdHw = "";
             string wkIcdFw = "";
             string wkSerial = "";
-            string fwVersion = "";
+            string icdVersion = "";
             string wkSerialNumber = "";
             bool matchFlag = false;
             long checkNumber = 0;
             long errorNumber = 0;
-            long multipleSeasrchNumber = 0;
+            long multipleSearchNumber = 0;
             long searchNumber = 0;
             int[] addIcd = null;
             string wkmsg0 = "";
 
             // ICD Check
-            MultiProgrammerDll.ICD_INFO[] ret0 = new MultiProgrammerDll.ICD_INFO[10];
+            MultiProgrammerDll.ICD_INFO[] connectedIcd = new MultiProgrammerDll.ICD_INFO[10];
 
             // Check detectable connections
             checkNumber = 0;
             searchNumber = 0;
             // At most 10 adapters are requested. A nonzero return is reported as more than 10
             // connected, and the whole detection is rejected.
-            retc = MultiProgrammerDll.ICD_GetConnectedICD(10, ref checkNumber, ref ret0);
+            retc = MultiProgrammerDll.ICD_GetConnectedICD(10, ref checkNumber, ref connectedIcd);
             if (retc == 0)
             {
                 for (int i = 0; i < 10; i++)
@@ -2374,7 +2370,7 @@ namespace C17MultiProgrammer
                 for (int i = 0; i < checkNumber; i++)
                 {
                     // Serial Number
-                    wkSerialNumber = Encoding.ASCII.GetString(ret0[i].icdSerialNumber);
+                    wkSerialNumber = Encoding.ASCII.GetString(connectedIcd[i].icdSerialNumber);
                     // Serials are padded with NUL bytes and then spaces, and both are stripped. An
                     // empty result counts as a detection error rather than an adapter.
                     wkSerialNumber = wkSerialNumber.TrimEnd(new char[] { (char)0x00 });
@@ -2413,31 +2409,31 @@ namespace C17MultiProgrammer
                                     }
                                     matchFlag = true;
                                 }
-                                else if (icdResult == 0 && checkIcdInfo[j].icdDllVersion == ret0[i].icdDllVersion)
+                                else if (icdResult == 0 && checkIcdInfo[j].icdDllVersion == connectedIcd[i].icdDllVersion)
                                 {
                                     // A repeated serial with the same DLL version is counted, and
                                     // the whole detection is then rejected below.
-                                    multipleSeasrchNumber++;
+                                    multipleSearchNumber++;
                                 }
                             }
                             if (matchFlag)
                             {
-                                checkIcdInfo[j].icdHandle = ret0[i].icdHandle;
-                                checkIcdInfo[j].icdDllVersion = ret0[i].icdDllVersion;
+                                checkIcdInfo[j].icdHandle = connectedIcd[i].icdHandle;
+                                checkIcdInfo[j].icdDllVersion = connectedIcd[i].icdDllVersion;
 
                                 // Version information
                                 // icdVersion = HW_FW
-                                fwVersion = Encoding.ASCII.GetString(ret0[i].icdVersion);
+                                icdVersion = Encoding.ASCII.GetString(connectedIcd[i].icdVersion);
                                 // icdVersion holds the hardware version in its first 4 characters
                                 // and the firmware version in the next 4, so at least 8 bytes are
                                 // required.
-                                wkIcdHw = fwVersion.Substring(0, 4);
+                                wkIcdHw = icdVersion.Substring(0, 4);
                                 checkIcdInfo[j].icdHWVersion = wkIcdHw.TrimEnd();
-                                wkIcdFw = fwVersion.Substring(4, 4);
+                                wkIcdFw = icdVersion.Substring(4, 4);
                                 checkIcdInfo[j].icdFWVersion = wkIcdFw.TrimEnd();
 
                                 // Serial number
-                                wkSerialNumber = Encoding.ASCII.GetString(ret0[i].icdSerialNumber);
+                                wkSerialNumber = Encoding.ASCII.GetString(connectedIcd[i].icdSerialNumber);
                                 wkSerialNumber = wkSerialNumber.TrimEnd(new char[] { (char)0x00 });
                                 wkSerialNumber = wkSerialNumber.TrimEnd();
                                 checkIcdInfo[j].icdSerialNumber = wkSerialNumber;
@@ -2454,16 +2450,16 @@ namespace C17MultiProgrammer
                     {
                         // Version information
                         // icdVersion = HW_FW
-                        fwVersion = Encoding.ASCII.GetString(ret0[i].icdVersion);
-                        wkIcdHw = fwVersion.Substring(0, 4);
+                        icdVersion = Encoding.ASCII.GetString(connectedIcd[i].icdVersion);
+                        wkIcdHw = icdVersion.Substring(0, 4);
                         wkIcdHw = wkIcdHw.TrimEnd();
-                        wkIcdFw = fwVersion.Substring(4, 4);
+                        wkIcdFw = icdVersion.Substring(4, 4);
                         wkIcdFw = wkIcdFw.TrimEnd();
 
                         errorNumber++;
 
                         // Version display process
-                        switch (ret0[i].icdDllVersion)
+                        switch (connectedIcd[i].icdDllVersion)
                         {
                             // V2
                             case 2:
@@ -2605,10 +2601,10 @@ namespace C17MultiProgrammer
             }
             // A duplicate serial invalidates the whole run, even if other adapters were read
             // correctly.
-            if (ret && multipleSeasrchNumber > 0)
+            if (ret && multipleSearchNumber > 0)
             {
                 // Multiple connection detection
-                wkmsg0 = string.Format("Detect is invalid.\nThere are the same as \"ICDmini Serial Number\" item two or more.");
+                wkmsg0 = "Detect is invalid.\nThere are the same as \"ICDmini Serial Number\" item two or more.";
                 MessageBox.Show(wkmsg0, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 ret = false;
             }
@@ -2633,7 +2629,7 @@ namespace C17MultiProgrammer
                 if (errorNumber == checkNumber)
                 {
                     // Information display setting value(Not detected)
-                    wkmsg0 = string.Format("Detected \"ICDmini Serial Number\" is 0.");
+                    wkmsg0 = "Detected \"ICDmini Serial Number\" is 0.";
                     MessageBox.Show(wkmsg0, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else if (errorNumber > 0)
@@ -2749,7 +2745,7 @@ namespace C17MultiProgrammer
                         }
                         else
                         {
-                            wkCombo.Add(new DataList(wkDi.Name, string.Format("{0}", wkDi.Name)));
+                            wkCombo.Add(new DataList(wkDi.Name, wkDi.Name));
                         }
                     }
                 }
@@ -2905,7 +2901,7 @@ namespace C17MultiProgrammer
         private void UpdateDetectInformation(bool save)
         {
             bool addFlag = false;
-            bool addIcmini = false;
+            bool icdFound = false;
 
             // Update the detection value
             for (int i = 0; i < 10; i++)
@@ -2954,16 +2950,16 @@ namespace C17MultiProgrammer
                 // handle is 0.
                 if (checkIcdInfo[i].icdHandle != 0)
                 {
-                    addIcmini = false;
+                    icdFound = false;
                     for (int j = 0; j < 10; j++)
                     {
                         if (displayIcdInfo[j].icdHandle == checkIcdInfo[i].icdHandle)
                         {
-                            addIcmini = true;
+                            icdFound = true;
                             break;
                         }
                     }
-                    if (addIcmini == false)
+                    if (icdFound == false)
                     {
                         for (int j = 0; j < 10; j++)
                         {
